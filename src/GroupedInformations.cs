@@ -1,0 +1,6 @@
+namespace MailServiceModelStandard.Models
+{
+    public class GroupedInformations
+    {
+    }
+}
