@@ -43,7 +43,7 @@ namespace RunMailService
                 var isMailProcessRunning = Process.GetProcesses().Any(a => a.ProcessName.ToUpper() == processName.ToUpper());
                 if (!isMailProcessRunning)
                 {
-                    Process.Start(startInfo);
+                    Process.Start(startInfo)?.Dispose();
                 }
             }
             catch (Exception ex)
