@@ -34,7 +34,7 @@ namespace RunMailService
             {
                 // Path is the base folder; the sender executable lives under its MailsSender
                 // subfolder.
-                var startInfo = new ProcessStartInfo(Path + "\\\\MailsSender\\\\" + processName + ".exe");
+                var startInfo = new ProcessStartInfo(Path + "\\MailsSender\\" + processName + ".exe");
                 startInfo.WindowStyle = ProcessWindowStyle.Hidden;
 
                 // The name is compared case-insensitively, so at most one sender instance is
@@ -58,7 +58,7 @@ namespace RunMailService
             var guid = Guid.NewGuid().ToString();
             // A new GUID per call gives each message its own file, so concurrent calls never
             // overwrite each other.
-            using (StreamWriter outputFile = new StreamWriter(Path + "\\\\MailsSender\\\\Mails\\\\" + guid + ".txt"))
+            using (StreamWriter outputFile = new StreamWriter(Path + "\\MailsSender\\Mails\\" + guid + ".txt"))
             {
                 outputFile.WriteLine(text);
             }
@@ -66,7 +66,7 @@ namespace RunMailService
 
         private void CheckIfFolderExists()
         {
-            bool folderExists = Directory.Exists(Path + "\\\\MailsSender\\\\Mails");
+            bool folderExists = Directory.Exists(Path + "\\MailsSender\\Mails");
             if (!folderExists)
             {
                 Directory.CreateDirectory(Path + @"\MailsSender\Mails");
